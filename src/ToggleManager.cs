@@ -1,0 +1,64 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ToggleManager : MonoBehaviour {
+
+    public Button[] buttons;
+    public Sprite up;
+    public Sprite down;
+    private SpriteState stateUp;
+    private SpriteState stateDown;
+
+    void Awake()
+    {
+        // The unselected state shows down only while pressed, and the selected state shows down
+        // all the time.
+        stateUp.highlightedSprite = up;
+        stateUp.pressedSprite = down;
+
+        stateDown.highlightedSprite = down;
+        stateDown.pressedSprite = down;
+
+        // The object's tag picks the setting; an unknown tag selects the first button.
+        int num = 1;
+
+        switch (tag)
+        {
+            case "Difficult":
+                num = (int)Settings.difficult + 1;
+                break;
+            case "Table":
+                num = (int)Settings.table + 1;
+                break;
+            case "Speed":
+                num = (int)Settings.speed + 1;
+                break;
+            case "Vibro":
+                // Button 1 is ON and button 2 is OFF.
+                num = Settings.vibration ? 1 : 2;
+                break;
+        }
+
+        SetGraph(num);
+    }
+
+    /// <summary>
+    /// The index is 1-based, so button i is selected when i + 1 equals index.
+    /// </summary>
+    public void SetGraph(int index)
+    {
+        for (int i = 0; i < buttons.Length; i++)
+        {
+            if (i + 1 == index)
+            {
+                buttons[i].image.sprite = down;
+                buttons[i].spriteState = stateDown;
+            }
+            else
+            {
+                buttons[i].image.sprite = up;
+                buttons[i].spriteState = stateUp;
+            }
+        }
+    }
+}
