@@ -23,7 +23,7 @@ public class MaxScoreSettings : MonoBehaviour {
         // cannot end at once; a value below 3 is refused by the setter.
         int newScore = Settings.maxScore - 1;
         Settings.maxScore = newScore;
-        if (newScore == Mathf.Max(Score.top, Score.bot))
+        if (Settings.maxScore == Mathf.Max(Score.top, Score.bot))
             Settings.maxScore++;
 
         score.text = Settings.maxScore.ToString();

@@ -28,8 +28,10 @@ public class PopapManager : MonoBehaviour {
         }
         else
         {
-            AddPopapObject(popap);
+            // Shown first, so that a pop-up opened for the first time has woken and hooked its
+            // onFirstOpened before AddPopapObject raises it.
             go.SetActive(true);
+            AddPopapObject(popap);
         }
     }
 

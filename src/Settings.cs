@@ -9,6 +9,7 @@ public static class Settings
     public static int gamesCount = 0;
     public static int botLevel = 0;
     public static bool vsBot = false;
+    public static bool onGame = false;
 
     public static int pauseInGameCount = 0;
 
