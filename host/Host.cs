@@ -130,12 +130,12 @@ public static class Host
                 shown.Add("text \"" + go.GetComponent<Text>().text + "\"");
             if (go.GetComponent<TextMesh>() != null)
                 shown.Add("text \"" + go.GetComponent<TextMesh>().text + "\"");
-            if (go.GetComponent<Image>() != null)
-                shown.Add("sprite " + go.GetComponent<Image>().sprite?.name);
+            if (go.GetComponent<Image>()?.sprite != null)
+                shown.Add("sprite " + go.GetComponent<Image>().sprite.name);
             if (go.GetComponent<Image>() != null && go.GetComponent<Button>() == null)
                 shown.Add("fill " + Format(go.GetComponent<Image>().fillAmount));
-            if (go.GetComponent<SpriteRenderer>() != null)
-                shown.Add("sprite " + go.GetComponent<SpriteRenderer>().sprite?.name);
+            if (go.GetComponent<SpriteRenderer>()?.sprite != null)
+                shown.Add("sprite " + go.GetComponent<SpriteRenderer>().sprite.name);
             if (go.GetComponent<SpriteRenderer>() != null && go.GetComponent<SpriteRenderer>().color.a < 1)
                 shown.Add("alpha " + Format(go.GetComponent<SpriteRenderer>().color.a));
             if (go.GetComponent<Slider>() != null)

@@ -181,6 +181,7 @@ public class JobTests : Play
         Assert.True(Pause.pause);
         Assert.True(Buttons.stop);
         Do("wait 1");
+        Near(0, -6, At("BottomPaddle"));
         Assert.Null(Find("GOAL"));
         Assert.False(Pause.pause);
         Assert.False(Buttons.stop);
