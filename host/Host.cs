@@ -103,14 +103,15 @@ public static class Host
     static void Tap(string name)
     {
         GameObject go = GameObject.Find(name);
+        Button button = go?.GetComponent<Button>();
         if (go == null)
         {
             Console.WriteLine("no active " + name);
         }
-        else if (go.GetComponent<Button>() != null)
+        else if (button != null)
         {
-            if (go.GetComponent<Button>().interactable)
-                go.GetComponent<Button>().onClick.Invoke();
+            if (button.interactable)
+                button.onClick.Invoke();
         }
         else
         {
