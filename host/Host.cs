@@ -127,24 +127,27 @@ public static class Host
         foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>())
         {
             List<string> shown = new List<string>();
+            Image image = go.GetComponent<Image>();
+            SpriteRenderer renderer = go.GetComponent<SpriteRenderer>();
+            Button button = go.GetComponent<Button>();
             if (go.GetComponent<Text>() != null)
                 shown.Add("text \"" + go.GetComponent<Text>().text + "\"");
             if (go.GetComponent<TextMesh>() != null)
                 shown.Add("text \"" + go.GetComponent<TextMesh>().text + "\"");
-            if (go.GetComponent<Image>()?.sprite != null)
-                shown.Add("sprite " + go.GetComponent<Image>().sprite.name);
-            if (go.GetComponent<Image>() != null && go.GetComponent<Button>() == null)
-                shown.Add("fill " + Format(go.GetComponent<Image>().fillAmount));
-            if (go.GetComponent<SpriteRenderer>()?.sprite != null)
-                shown.Add("sprite " + go.GetComponent<SpriteRenderer>().sprite.name);
-            if (go.GetComponent<SpriteRenderer>() != null && go.GetComponent<SpriteRenderer>().color.a < 1)
-                shown.Add("alpha " + Format(go.GetComponent<SpriteRenderer>().color.a));
+            if (image?.sprite != null)
+                shown.Add("sprite " + image.sprite.name);
+            if (image != null && button == null)
+                shown.Add("fill " + Format(image.fillAmount));
+            if (renderer?.sprite != null)
+                shown.Add("sprite " + renderer.sprite.name);
+            if (renderer != null && renderer.color.a < 1)
+                shown.Add("alpha " + Format(renderer.color.a));
             if (go.GetComponent<Slider>() != null)
                 shown.Add("value " + Format(go.GetComponent<Slider>().value));
             if (go.GetComponent<Rigidbody2D>() != null)
                 shown.Add("at " + go.GetComponent<Rigidbody2D>().position);
-            if (go.GetComponent<Button>() != null)
-                shown.Add(go.GetComponent<Button>().interactable ? "interactable" : "not interactable");
+            if (button != null)
+                shown.Add(button.interactable ? "interactable" : "not interactable");
             if (shown.Count > 0)
                 Console.WriteLine("  " + go.name + ": " + string.Join(", ", shown));
         }

@@ -182,7 +182,7 @@ namespace UnityEngine
                     foreach (Collider2D other in solids)
                     {
                         Rigidbody2D otherBody = other.GetComponent<Rigidbody2D>();
-                        bool overlap = other.gameObject != body.gameObject && (Free(body) || otherBody == null || !Free(otherBody)
+                        bool overlap = other.gameObject != body.gameObject && (!body.isKinematic || otherBody == null || otherBody.isKinematic
                             ? Contact(body, own, other)
                             : Contact(otherBody, (CircleCollider2D)other, own));
                         if (!overlap || now.Contains((own, other)))
@@ -202,11 +202,6 @@ namespace UnityEngine
             }
         }
 
-        static bool Free(Rigidbody2D body)
-        {
-            return !body.isKinematic;
-        }
-
         /// <summary>Whether the circle overlaps the other collider; a free body is pushed out and
         /// bounces: its velocity against the other's motion is reflected, and that motion added.</summary>
         static bool Contact(Rigidbody2D body, CircleCollider2D circle, Collider2D other)
@@ -215,7 +210,7 @@ namespace UnityEngine
             Vector2 away = p - other.Closest(p);
             if (away.magnitude >= circle.radius)
                 return false;
-            if (!Free(body))
+            if (body.isKinematic)
                 return true;
             Vector2 normal = away.magnitude > 0 ? away.normalized : (p - (Vector2)other.transform.position).normalized;
             Rigidbody2D pusher = other.GetComponent<Rigidbody2D>();
