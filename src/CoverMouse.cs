@@ -63,7 +63,7 @@ public class CoverMouse : MonoBehaviour {
                         foreach (RaycastHit2D hit in hits)
                         {
                             // Only a touch that starts on content claims the paddle, and it stays
-                            // claimed until that finger ends.
+                            // claimed until that finger ends or is canceled.
                             if(hit.collider != null && hit.transform.gameObject == content)
                             {
                                 myTouch = touch.fingerId;
@@ -73,6 +73,7 @@ public class CoverMouse : MonoBehaviour {
                     }
                     break;
                 case TouchPhase.Ended:
+                case TouchPhase.Canceled:
                     if (touch.fingerId == myTouch)
                     {
                         myTouch = -1;

@@ -32,7 +32,6 @@ public class GoalEvent : MonoBehaviour {
                 if(Settings.gamesCount == 3)
                 {
                     AdSDK.ShowFullscreen();
-                    AdSDK.ShowFullscreen();
                     Settings.gamesCount = 0;
                 }
                 // Against the bot the human plays the bottom paddle, so a bottom-side point is a
@@ -75,7 +74,6 @@ public class GoalEvent : MonoBehaviour {
                 Settings.gamesCount++;
                 if (Settings.gamesCount == 3)
                 {
-                    AdSDK.ShowFullscreen();
                     AdSDK.ShowFullscreen();
                     Settings.gamesCount = 0;
                 }

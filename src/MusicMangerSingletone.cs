@@ -14,17 +14,15 @@ public class MusicMangerSingletone : MonoBehaviour {
 
     // Use this for initialization
     void Awake () {
-        // The shared instance is found by the object name "MusicManager", not by this component.
-        GameObject obj = GameObject.Find("MusicManager");
-        // If the found object is already the stored instance, this copy is destroyed; otherwise it
-        // is kept across scene loads.
-        if (instance != null && instance == obj)
+        // A copy made by a later scene load is destroyed; the first manager becomes the instance
+        // and is kept across scene loads.
+        if (instance != null && instance != gameObject)
         {
             Destroy(gameObject);
         }
         else
         {
-            instance = obj;
+            instance = gameObject;
             DontDestroyOnLoad(transform.gameObject);
         }
 	}
