@@ -161,7 +161,9 @@ namespace UnityEngine
         internal static void Step()
         {
             Rigidbody2D[] bodies = Object.FindObjectsOfType<Rigidbody2D>();
-            Collider2D[] solids = Object.FindObjectsOfType<Collider2D>().Where(c => !c.isTrigger).ToArray();
+            CircleCollider2D[] circles = bodies.Select(b => b.GetComponent<CircleCollider2D>()).ToArray();
+            (Collider2D shape, Rigidbody2D body)[] solids = Object.FindObjectsOfType<Collider2D>()
+                .Where(c => !c.isTrigger).Select(c => (c, c.GetComponent<Rigidbody2D>())).ToArray();
             foreach (Rigidbody2D body in bodies)
             {
                 body.motion = body.target.HasValue ? (body.target.Value - body.position) / Time.deltaTime : body.velocity;
@@ -173,18 +175,18 @@ namespace UnityEngine
             List<(Collider2D, Collider2D)> met = new List<(Collider2D, Collider2D)>();
             for (int i = 0; i < steps; i++)
             {
-                foreach (Rigidbody2D body in bodies)
+                for (int n = 0; n < bodies.Length; n++)
                 {
+                    Rigidbody2D body = bodies[n];
                     body.position += body.motion * (Time.deltaTime / steps);
-                    CircleCollider2D own = body.GetComponent<CircleCollider2D>();
+                    CircleCollider2D own = circles[n];
                     if (own == null || own.isTrigger)
                         continue;
-                    foreach (Collider2D other in solids)
+                    foreach ((Collider2D other, Rigidbody2D otherBody) in solids)
                     {
-                        Rigidbody2D otherBody = other.GetComponent<Rigidbody2D>();
                         bool overlap = other.gameObject != body.gameObject && (!body.isKinematic || otherBody == null || otherBody.isKinematic
-                            ? Contact(body, own, other)
-                            : Contact(otherBody, (CircleCollider2D)other, own));
+                            ? Contact(body, own, other, otherBody)
+                            : Contact(otherBody, (CircleCollider2D)other, own, body));
                         if (!overlap || now.Contains((own, other)))
                             continue;
                         now.Add((own, other));
@@ -203,8 +205,9 @@ namespace UnityEngine
         }
 
         /// <summary>Whether the circle overlaps the other collider; a free body is pushed out and
-        /// bounces: its velocity against the other's motion is reflected, and that motion added.</summary>
-        static bool Contact(Rigidbody2D body, CircleCollider2D circle, Collider2D other)
+        /// bounces: its velocity against the pusher's motion (the other's body, if any) is
+        /// reflected, and that motion added.</summary>
+        static bool Contact(Rigidbody2D body, CircleCollider2D circle, Collider2D other, Rigidbody2D pusher)
         {
             Vector2 p = body.position;
             Vector2 away = p - other.Closest(p);
@@ -213,7 +216,6 @@ namespace UnityEngine
             if (body.isKinematic)
                 return true;
             Vector2 normal = away.magnitude > 0 ? away.normalized : (p - (Vector2)other.transform.position).normalized;
-            Rigidbody2D pusher = other.GetComponent<Rigidbody2D>();
             Vector2 push = pusher == null ? Vector2.zero : pusher.motion;
             Vector2 relative = body.velocity - push;
             float toward = Vector2.Dot(relative, normal);
