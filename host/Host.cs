@@ -130,10 +130,10 @@ public static class Host
             Image image = go.GetComponent<Image>();
             SpriteRenderer renderer = go.GetComponent<SpriteRenderer>();
             Button button = go.GetComponent<Button>();
-            if (go.GetComponent<Text>() != null)
-                shown.Add("text \"" + go.GetComponent<Text>().text + "\"");
-            if (go.GetComponent<TextMesh>() != null)
-                shown.Add("text \"" + go.GetComponent<TextMesh>().text + "\"");
+            if (go.GetComponent<Text>() is Text text)
+                shown.Add("text \"" + text.text + "\"");
+            if (go.GetComponent<TextMesh>() is TextMesh mesh)
+                shown.Add("text \"" + mesh.text + "\"");
             if (image?.sprite != null)
                 shown.Add("sprite " + image.sprite.name);
             if (image != null && button == null)
@@ -142,10 +142,10 @@ public static class Host
                 shown.Add("sprite " + renderer.sprite.name);
             if (renderer != null && renderer.color.a < 1)
                 shown.Add("alpha " + Format(renderer.color.a));
-            if (go.GetComponent<Slider>() != null)
-                shown.Add("value " + Format(go.GetComponent<Slider>().value));
-            if (go.GetComponent<Rigidbody2D>() != null)
-                shown.Add("at " + go.GetComponent<Rigidbody2D>().position);
+            if (go.GetComponent<Slider>() is Slider slider)
+                shown.Add("value " + Format(slider.value));
+            if (go.GetComponent<Rigidbody2D>() is Rigidbody2D body)
+                shown.Add("at " + body.position);
             if (button != null)
                 shown.Add(button.interactable ? "interactable" : "not interactable");
             if (shown.Count > 0)
