@@ -21,8 +21,7 @@ public class MaxScoreSettings : MonoBehaviour {
     {
         // Lowering the winning score to the current leading score is undone, so a match in play
         // cannot end at once; a value below 3 is refused by the setter.
-        int newScore = Settings.maxScore - 1;
-        Settings.maxScore = newScore;
+        Settings.maxScore--;
         if (Settings.maxScore == Mathf.Max(Score.top, Score.bot))
             Settings.maxScore++;
 

@@ -36,7 +36,7 @@ public class PopapObject : MonoBehaviour {
         }
         else
         {
-            AdSDK.SetBannerVisible(false, false, 320, 50);
+            AdSDK.SetBannerVisible(false, false, width, height);
         }
     }
 

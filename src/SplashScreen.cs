@@ -9,7 +9,6 @@ public class SplashScreen : MonoBehaviour {
     {
         // Waits half a second first so the splash stays visible before the menu scene loads.
         yield return new WaitForSeconds(0.5f);
-        AsyncOperation loadLevel = SceneManager.LoadSceneAsync("Menu");
-        yield return loadLevel;
+        yield return SceneManager.LoadSceneAsync("Menu");
     }
 }
