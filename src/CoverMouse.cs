@@ -51,14 +51,14 @@ public class CoverMouse : MonoBehaviour {
                 case TouchPhase.Began:
                     if (myTouch == -1)
                     {
-                        Vector3 ray = touch.position;
+                        Vector3 screenPoint = touch.position;
                         // A touch over any 3D collider leaves Update at once, skipping the
                         // remaining touches and the clamping for this frame.
-                        if (Physics.Raycast(Camera.main.ScreenPointToRay(ray)))
+                        if (Physics.Raycast(Camera.main.ScreenPointToRay(screenPoint)))
                             return;
-                        Vector2 origin = new Vector2(Camera.main.ScreenPointToRay(ray).origin.x, Camera.main.ScreenPointToRay(ray).origin.y);
-                        Vector2 direction = new Vector2(Camera.main.ScreenPointToRay(ray).direction.x,
-                                                        Camera.main.ScreenPointToRay(ray).direction.y);
+                        Vector2 origin = new Vector2(Camera.main.ScreenPointToRay(screenPoint).origin.x, Camera.main.ScreenPointToRay(screenPoint).origin.y);
+                        Vector2 direction = new Vector2(Camera.main.ScreenPointToRay(screenPoint).direction.x,
+                                                        Camera.main.ScreenPointToRay(screenPoint).direction.y);
                         RaycastHit2D[] hits = Physics2D.RaycastAll(origin, direction);
                         foreach (RaycastHit2D hit in hits)
                         {

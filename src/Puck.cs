@@ -74,12 +74,12 @@ public class Puck : MonoBehaviour {
 
     void FixedUpdate()
     {
-        float f = Vector2.Distance(Vector2.zero, GetComponent<Rigidbody2D>().velocity);
+        float speed = Vector2.Distance(Vector2.zero, GetComponent<Rigidbody2D>().velocity);
         // Caps the speed for the chosen setting and keeps the direction, e.g. a speed of 10
         // against a cap of 8 scales the velocity by 0.8.
-        if (f > Constants.PUCK_SPEEDS[(int)Settings.speed])
+        if (speed > Constants.PUCK_SPEEDS[(int)Settings.speed])
         {
-            GetComponent<Rigidbody2D>().velocity = GetComponent<Rigidbody2D>().velocity * Constants.PUCK_SPEEDS[(int)Settings.speed]/ f;
+            GetComponent<Rigidbody2D>().velocity = GetComponent<Rigidbody2D>().velocity * Constants.PUCK_SPEEDS[(int)Settings.speed]/ speed;
         }
     }
 

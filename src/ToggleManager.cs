@@ -20,26 +20,26 @@ public class ToggleManager : MonoBehaviour {
         stateDown.pressedSprite = down;
 
         // The object's tag picks the setting; an unknown tag selects the first button.
-        int num = 1;
+        int index = 1;
 
         switch (tag)
         {
             case "Difficult":
-                num = (int)Settings.difficult + 1;
+                index = (int)Settings.difficult + 1;
                 break;
             case "Table":
-                num = (int)Settings.table + 1;
+                index = (int)Settings.table + 1;
                 break;
             case "Speed":
-                num = (int)Settings.speed + 1;
+                index = (int)Settings.speed + 1;
                 break;
             case "Vibro":
                 // Button 1 is ON and button 2 is OFF.
-                num = Settings.vibration ? 1 : 2;
+                index = Settings.vibration ? 1 : 2;
                 break;
         }
 
-        SetGraph(num);
+        SetGraph(index);
     }
 
     /// <summary>
