@@ -4,8 +4,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test a job of shared/jobs.md, through the host's scenes.</summary>
-public class JobTests : Play
+/// <summary>One test for each thing the game does, through the host's scenes.</summary>
+public class FeatureTests : Play
 {
     [Fact]
     public void SplashWaitsHalfASecondThenMenu()
